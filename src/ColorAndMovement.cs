@@ -1,5 +1,4 @@
 using UnityEngine;
-using VacuumShaders.TerrainToMesh;
 
 public class ColorAndMovement : MonoBehaviour {
 

@@ -1,0 +1,7 @@
+namespace Assets
+{
+    public enum SetTheName
+    {
+        NotSet, Set
+    }
+}
