@@ -28,7 +28,7 @@ namespace UnityEngine
             public float wakeAt;
         }
 
-        const float Epsilon = 0.0001f;
+        const float Epsilon = 0.001f;
         const BindingFlags Members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
         internal static readonly List<GameObject> objects = new List<GameObject>();
@@ -37,12 +37,14 @@ namespace UnityEngine
         static readonly List<Routine> routines = new List<Routine>();
         static bool building;
         static int frame;
+        static double now;
 
         public static void Tick(float deltaTime)
         {
             frame++;
             Time.deltaTime = deltaTime;
-            Time.time += deltaTime;
+            now += deltaTime;
+            Time.time = (float)now;
             for (int i = 0; i < behaviours.Count; i++)
             {
                 MonoBehaviour b = behaviours[i];
