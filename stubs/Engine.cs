@@ -69,7 +69,10 @@ namespace UnityEngine
                     {
                         timers.Remove(t);
                     }
-                    t.due += t.repeat;
+                    else
+                    {
+                        t.due += t.repeat;
+                    }
                     Call(t.owner, t.method);
                 }
             }
@@ -138,7 +141,7 @@ namespace UnityEngine
                 b.awoken = true;
                 Call(b, "Awake");
             }
-            bool on = b.awoken && b.enabled && b.gameObject.activeInHierarchy;
+            bool on = b.enabled && b.gameObject.activeInHierarchy;
             if (on != b.isOn)
             {
                 b.isOn = on;
