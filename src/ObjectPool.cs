@@ -75,7 +75,9 @@ public class ObjectPool : MonoBehaviour {
                 }
                 else if ( !onlyPooled)
                 {
-                    return Instantiate(objectPrefabs[i]) as GameObject;
+                    GameObject newObj = Instantiate(objectPrefabs[i]) as GameObject;
+                    newObj.name = prefab.name;
+                    return newObj;
                 }
                 // Stops at the first prefab with a matching name; later prefabs with the same name
                 // are never checked.
@@ -108,7 +110,9 @@ public class ObjectPool : MonoBehaviour {
                 }
                 else if (!onlyPooled)
                 {
-                    return Instantiate(objectPrefabs[i]) as GameObject;
+                    GameObject newObj = Instantiate(objectPrefabs[i]) as GameObject;
+                    newObj.name = prefab.name;
+                    return newObj;
                 }
                 break;
             }
@@ -142,7 +146,9 @@ public class ObjectPool : MonoBehaviour {
                 }
                 else if (!onlyPooled)
                 {
-                    return Instantiate(objectPrefabs[i]) as GameObject;
+                    GameObject newObj = Instantiate(objectPrefabs[i]) as GameObject;
+                    newObj.name = prefab.name;
+                    return newObj;
                 }
                 break;
             }

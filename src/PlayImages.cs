@@ -24,8 +24,8 @@ public class PlayImages : MonoBehaviour {
         m_Image.sprite = m_Sprite[index];
 
         blink.enabled = true;
-        // Turns blinking off 1 s later, then again every 2 s.
-        InvokeRepeating("BlibkOff", 1, 2);
+        // Turns blinking off 1 s later.
+        Invoke("BlibkOff", 1);
     }
     void BlibkOff()
     {

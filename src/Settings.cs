@@ -54,6 +54,8 @@ public class Settings : MonoBehaviour
             AmbientMusic.isOn = false;
         }
 
+        amplifyColor.isOn = PlayerPrefsManager.GetAmbientColor() == (int)ValueToSet.Set;
+
 
         // Only 506, 720 and 1080 select a toggle; any other stored value leaves all three
         // resolution toggles as they were.

@@ -168,7 +168,13 @@ public class ObjectPoolTests
         ObjectPool pool = Pool(0, 0);
         Assert.Null(pool.GetObjectForType("C", false));
         Assert.Null(pool.GetObjectForType("A", true));
-        Assert.Equal("A(Clone)", pool.GetObjectForType("A", false).name);
+        GameObject grown = pool.GetObjectForType("A", false);
+        Assert.Equal("A", grown.name);
+        Assert.Equal("A", pool.GetObjectForType("A", false, new Vector3(0, 0, 0)).name);
+        Assert.Equal("A", pool.GetObjectForType("A", false, grown.transform).name);
+        pool.PoolObject(grown);
+        Assert.False(grown.activeSelf);
+        Assert.Same(grown, pool.GetObjectForType("A", true));
     }
 
     [Fact]

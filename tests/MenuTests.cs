@@ -114,6 +114,11 @@ public class MenuTests
         image.sprite = null;
         Game.Run(2);
         Assert.NotNull(image.sprite);
+        Assert.True(blink.enabled);
+        Game.Run(1);
+        Assert.False(blink.enabled);
+        Game.Run(2.5f);
+        Assert.True(blink.enabled);
     }
 
     [Fact]
