@@ -4,7 +4,7 @@ public class LevelManager : MonoBehaviour
 {
 
     #region Instance
-    public static LevelManager instence;
+    public static LevelManager instance;
     #endregion
 
     #region Time Related
@@ -41,9 +41,9 @@ public class LevelManager : MonoBehaviour
 
     private void Awake()
     {
-        // Set in Awake so other scripts can reach this through instence by the time their Start
+        // Set in Awake so other scripts can reach this through instance by the time their Start
         // runs.
-        instence = this;
+        instance = this;
     }
 
     void Start ()

@@ -16,18 +16,18 @@ public class PlayImages : MonoBehaviour {
         m_Image = GetComponent<Image>();
         m_Image.sprite = m_Sprite[0];
         // After 2 s, a new sprite is picked every 3 s. The same sprite can come up twice in a row.
-        InvokeRepeating("LaunchProjectile", 2, 3);
+        InvokeRepeating("ChangeSprite", 2, 3);
 	}
-    void LaunchProjectile()
+    void ChangeSprite()
     {
         int index = Random.RandomRange(0,m_Sprite.Length);
         m_Image.sprite = m_Sprite[index];
 
         blink.enabled = true;
         // Turns blinking off 1 s later.
-        Invoke("BlibkOff", 1);
+        Invoke("BlinkOff", 1);
     }
-    void BlibkOff()
+    void BlinkOff()
     {
         blink.enabled = false; 
     }

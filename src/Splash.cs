@@ -151,14 +151,14 @@ public class Splash : MonoBehaviour
 
         loadingScreen.SetActive(true);
 
-        StartCoroutine(Method());
+        StartCoroutine(LoadAfterDelay());
 
 
     }
     /// <summary>
     /// Resets the bar and text, waits startDelay seconds (3 by default), and then begins loading.
     /// </summary>
-    IEnumerator Method()
+    IEnumerator LoadAfterDelay()
     {
         loadingRadial.fillAmount = 0;
         loadingText.text = "";
@@ -169,9 +169,9 @@ public class Splash : MonoBehaviour
         StartCoroutine(LoadTheLevel(SceneManager.GetActiveScene().buildIndex + 1)); // next Level
 
     }
-    IEnumerator LoadTheLevel(int a)
+    IEnumerator LoadTheLevel(int sceneIndex)
     {
-        ao = SceneManager.LoadSceneAsync(a);
+        ao = SceneManager.LoadSceneAsync(sceneIndex);
         while (!ao.isDone)
         {
             loadingRadial.fillAmount = ao.progress;

@@ -17,10 +17,10 @@ public class TextTyper : MonoBehaviour
         myText = s;
         textt.text = string.Empty;
         // Typing starts 0.5s after the call, and the text is cleared right away.
-        Invoke("Method" , 0.5f);
+        Invoke("BeginTyping" , 0.5f);
     }
 
-    void Method()
+    void BeginTyping()
     {
         StartCoroutine(TypeText());
     }
