@@ -53,7 +53,6 @@ public class EnemyManager : MonoBehaviour {
         Shooter, Zombie, Boxer
     }
     private int optimizerCount;
-    private GameObject whatToIns;
 
     #region Methods
     void Awake()

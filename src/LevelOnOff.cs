@@ -83,7 +83,7 @@ public class LevelOnOff : MonoBehaviour
         if(check == true)
         {
 
-            level[0].gameObject.SetActive(false);
+            level[0].SetActive(false);
             Episodes[0].gameObject.SetActive(true);
             Episodes[1].gameObject.SetActive(true);
             Episodes[2].gameObject.SetActive(true);
@@ -94,7 +94,7 @@ public class LevelOnOff : MonoBehaviour
         }
       else  if(check == false)
         {
-            level[0].gameObject.SetActive(true);
+            level[0].SetActive(true);
             Episodes[0].gameObject.SetActive(true);
             Episodes[1].gameObject.SetActive(false);
             Episodes[2].gameObject.SetActive(false);

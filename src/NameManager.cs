@@ -14,8 +14,6 @@ public class NameManager : MonoBehaviour
     public GameObject okButton;
     public GameObject placeholderText;
 
-    string name;
-
     public AudioSource buttonAudioSource;
 
     private void OnEnable()
@@ -66,9 +64,7 @@ public class NameManager : MonoBehaviour
             return;
 
         }
-        name = nameInput.GetComponent<InputField>().text;
-
-        PlayerPrefsManager.SetPlayerName(name);
+        PlayerPrefsManager.SetPlayerName(nameInput.GetComponent<InputField>().text);
         // The name is saved first, then marked as set, and only then is the panel closed.
         PlayerPrefsManager.SetIsPlayerNameSet((int)SetTheName.Set);
         namePanel.SetActive(false);

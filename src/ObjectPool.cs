@@ -38,7 +38,7 @@ public class ObjectPool : MonoBehaviour {
 
             for (int j = 0; j < bufferAmount; j++)
             {
-                GameObject newObj = Instantiate(prefab) as GameObject;
+                GameObject newObj = Instantiate(prefab);
                 // Instantiate adds "(Clone)" to the name, and PoolObject would then find no
                 // matching prefab, so the prefab name is restored here.
                 newObj.name = prefab.name;
@@ -75,7 +75,7 @@ public class ObjectPool : MonoBehaviour {
                 }
                 else if ( !onlyPooled)
                 {
-                    GameObject newObj = Instantiate(objectPrefabs[i]) as GameObject;
+                    GameObject newObj = Instantiate(objectPrefabs[i]);
                     newObj.name = prefab.name;
                     return newObj;
                 }
@@ -110,7 +110,7 @@ public class ObjectPool : MonoBehaviour {
                 }
                 else if (!onlyPooled)
                 {
-                    GameObject newObj = Instantiate(objectPrefabs[i]) as GameObject;
+                    GameObject newObj = Instantiate(objectPrefabs[i]);
                     newObj.name = prefab.name;
                     return newObj;
                 }
@@ -146,7 +146,7 @@ public class ObjectPool : MonoBehaviour {
                 }
                 else if (!onlyPooled)
                 {
-                    GameObject newObj = Instantiate(objectPrefabs[i]) as GameObject;
+                    GameObject newObj = Instantiate(objectPrefabs[i]);
                     newObj.name = prefab.name;
                     return newObj;
                 }

@@ -40,11 +40,6 @@ namespace UnityEngine
 
         public Transform transform { get; private set; }
 
-        public GameObject gameObject
-        {
-            get { return this; }
-        }
-
         public bool activeSelf { get; private set; } = true;
 
         public bool activeInHierarchy
