@@ -60,7 +60,7 @@ public class Splash : MonoBehaviour
 
         // A stored value of 0 means first run; defaults are written only once, before anything
         // reads them.
-        if (PlayerPrefsManager.GetFirstRun() == 0) // first run
+        if (PlayerPrefsManager.GetFirstRun() == (int)ValueToSet.NotSet) // first run
         {
             PlayerPrefsManager.SetFirstRun((int)ValueToSet.Set);
 
